@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
@@ -58,6 +57,13 @@ namespace Shmup_GL
         /// Reset the state
         /// </summary>
         public virtual void ResetState()
+        {
+        }
+
+        /// <summary>
+        /// Release what the screen holds
+        /// </summary>
+        public virtual void Dispose()
         {
         }
     }

@@ -19,6 +19,7 @@ namespace Shmup_GL
         public static SpriteFont HudFont;
         public static SpriteFont HudFontScore;
         public static SpriteSheet[] GameSheets;
+        public enum GSheet { GUI }
 
         private Texture2D CRTOverlay;
         public static Texture2D TextureBlank;

@@ -1728,7 +1728,10 @@ namespace Shmup_GL
                     this.spriteShip.PlayAnimation(this.animDie);
                     this.CreateExplosions(4, 1.5f);
                     this.timer = 0f;
-                    GameManager.Level.Entities[this.UltraCannonEntityID].UnconnectPlayer();
+                    if (this.IsUltraCannonConnected)
+                    {
+                        GameManager.Level.Entities[this.UltraCannonEntityID].UnconnectPlayer();
+                    }
                     this.IsUltraCannonConnected = false;
 
                     if (!_killedByEnemy)

@@ -292,7 +292,7 @@ namespace Shmup_GL
 		public void Update(GameTime _gameTime)
 		{
 			//Scroll, possible while game is playing or while game is paused when current level has atarted
-			if(GameManager.SubMode >= GameManager.SMode.Pause_Player0) ScrollCamera(_gameTime);
+			if(GameManager.SubMode >= GameManager.SMode.LevelFadeIn) ScrollCamera(_gameTime);
 			
 			//No need to update entities when game already ended / got to next level
 			if(ReachedExit)
@@ -311,10 +311,10 @@ namespace Shmup_GL
 			UpdateDifficultyChooser();
 			
 			//Only update entities when at the correct subStates and when time passes
-			if(GameManager.GameState >= GameManager.GState.Level_StoryTransit_EnterLevel)
+			if(GameManager.GameState >= GameManager.GState.GameArcade)
 			{
 				//Proceed to difficulty chooser
-				if(GameManager.SubMode == GameManager.SMode.IntroDialog && GameManager.SubModeTimer >= 1.0f)
+				if(GameManager.SubMode == GameManager.SMode.NoLevel && GameManager.SubModeTimer >= 1.0f)
 				{
 					GameManager.SubMode = GameManager.SMode.Speech_DifficlutyChooser;
 					GameManager.SubModeTimer = 0.0f;

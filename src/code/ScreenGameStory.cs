@@ -67,7 +67,7 @@ namespace Shmup_GL
 				for ( int iD = -1; iD < 4; iD++ )
 				{
 					// P1 +
-					if ( InputManager.IsPressingA(iD) || InputManager.IsPressingStart(iD) )
+					if ( InputManager.IsPressingA(iD, false) || InputManager.IsPressingStart(iD, false) )
 					{
 						if ( InputManager.P1PadId == iD )
 						{

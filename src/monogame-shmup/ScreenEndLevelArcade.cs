@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Editor;
 namespace Shmup_GL
 {
     public class ScreenEndLevelArcade : GameScreen
@@ -59,10 +58,10 @@ namespace Shmup_GL
             if (this.timeConverted == 0)
             {
                 this.timeConverted = Math.Max(0, GameManager.DifficultyConstants.TimeToPointsMul * (420 - (int)GameManager.Level.TimeLapsed.TotalSeconds));
-                GameManager.Players[0].Score += (long)this.timeConverted;
+                GameManager.Players[0].Score += this.timeConverted;
                 if (InputManager.P2PadId > -2)
                 {
-                    GameManager.Players[1].Score += (long)this.timeConverted;
+                    GameManager.Players[1].Score += this.timeConverted;
                 }
             }
             this.start1Pressed = false;

@@ -143,7 +143,7 @@ namespace Shmup_GL
             // Boot to intro
             else
             {
-                GameManager.GameState = GameManager.GState.Intro;
+                GameManager.GameState = GameManager.GState.Language;
                 GameManager.StateTimer = 0;
             }
         }

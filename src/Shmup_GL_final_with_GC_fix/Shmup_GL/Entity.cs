@@ -1568,7 +1568,7 @@ namespace Shmup_GL
 							6),
 						5);
 
-					if(GameManager.Difficulty >= Shmup_GL.Difficulty.Normal)
+					if(GameManager.Difficulty >= GameManager.DiffMode.Easy)
 					{
 						GameManager.FireBullet(
 							new Point((int)headPosition.X, (int)headPosition.Y),
@@ -1590,7 +1590,7 @@ namespace Shmup_GL
 								6),
 							5);
 					}
-					if(GameManager.Difficulty >= Shmup_GL.Difficulty.Hard)
+					if(GameManager.Difficulty >= GameManager.DiffMode.Hard)
 					{
 						GameManager.FireBullet(
 							new Point((int)headPosition.X, (int)headPosition.Y),

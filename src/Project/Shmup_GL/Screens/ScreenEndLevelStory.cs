@@ -60,7 +60,7 @@ namespace Shmup_GL
 
                 if (speech >= 6 && speechTimer >= 3)
                 {
-                    if (GameManager.Difficulty == GameManager.DiffMode.Normal)
+                    if (GameManager.Difficulty == GameManager.DiffMode.Easy)
                     {
                         GameManager.SubMode = GameManager.SMode.EndLevelEasy;
                     }
@@ -135,7 +135,7 @@ namespace Shmup_GL
                 {
                     if (!this.wasEscPressed)
                     {
-                        if (GameManager.Difficulty == GameManager.DiffMode.Normal)
+                        if (GameManager.Difficulty == GameManager.DiffMode.Easy)
                         {
                             GameManager.SubMode = GameManager.SMode.EndLevelEasy;
                         }

@@ -106,11 +106,11 @@ namespace Shmup_GL
                     p2ScorePos = -1;
             }
 
-            if (!p1ready && !p2ready)
+            if (!p1ready || !p2ready)
             {
                 for (int i = -1; i < 4; i++)
                 {
-                    if (i == InputManager.P1PadId && p1ScorePos > -1)
+                    if (i == InputManager.P1PadId && p1ScorePos > -1 && !p1ready)
                     {
                         if (InputManager.IsPressingLeft((int)i,false))
                         {
@@ -127,7 +127,7 @@ namespace Shmup_GL
                         }
                     }
 
-                    if (i == InputManager.P2PadId && p2ScorePos > -1)
+                    if (i == InputManager.P2PadId && p2ScorePos > -1 && !p2ready)
                     {
                         if (InputManager.IsPressingLeft((int)i, false))
                         {

@@ -449,7 +449,7 @@ namespace Shmup_GL
                 }
                 else if (GameManager.StateTimer >= 166.5f)
                 {
-                    if (GameManager.GameMode == GameManager.GMode.GeekingOut &&
+                    if (GameManager.GameMode == GameManager.GMode.Arcade &&
                         (GameManager.SubMode == GameManager.SMode.EndLevelEasy ||
                         GameManager.SubMode == GameManager.SMode.EndLevelHard ||
                         GameManager.SubMode == GameManager.SMode.EndLevelKaiju))                        // Go back to score screen!
@@ -487,7 +487,7 @@ namespace Shmup_GL
             // If pressesed we fade the screen and return to title or score
             if ((!this.wasStart1Pressed && this.start1Pressed) || (!this.wasEscPressed && this.escPressed))
             {
-                if (GameManager.GameMode == GameManager.GMode.GeekingOut &&
+                if (GameManager.GameMode == GameManager.GMode.Arcade &&
                     (GameManager.SubMode == GameManager.SMode.EndLevelEasy ||
                     GameManager.SubMode == GameManager.SMode.EndLevelHard ||
                     GameManager.SubMode == GameManager.SMode.EndLevelKaiju))                            // Go back to score screen!

@@ -637,6 +637,12 @@ namespace Shmup_GL
             FireBullet(_pos, _vel, _waitTime, _timeToLive, _followAngle, _followCam, _animBullet, _animImpact, _sheetID, _type, _useBC, _BCRadius, _BBox, _damage, false, _ownerID);
         }
 
+        public static void FireBullet(Point _pos, Vector2 _vel, float _waitTime, float _timeToLive, bool _followAngle, bool _followCam,
+            SpriteAnimation _animBullet, SpriteAnimation _animImpact, int _sheetID, BulletType _type, bool _useBC, float _BCRadius, Rectangle _BBox, int _damage)
+        {
+            FireBullet(_pos, _vel, _waitTime, _timeToLive, _followAngle, _followCam, _animBullet, _animImpact, _sheetID, _type, _useBC, _BCRadius, _BBox, _damage, false, -1);
+        }
+
         public static int GetTargetPlayer(Vector2 _entPos, bool _rand)
         {
             if (_rand && Players[1].HasMoved)

@@ -1,0 +1,58 @@
+namespace Shmup_GL
+{
+    /// <summary>Every sound AudioManager.Play knows; None plays nothing.</summary>
+    public enum Sounds
+    {
+        None,
+        // Musics (MediaPlayer)
+        MusicIntroP1,
+        MusicMenuChoice,
+        MusicDialogVillain,
+        MusicStage01,
+        MusicBoss01,
+        MusicGameOver,
+        MusicCredits,
+        MusicLogo,
+        // Sound effects
+        SoundAlarm0,
+        SoundArrival,
+        SoundBlaster0,
+        SoundBlaster2,
+        SoundBossScream,
+        SoundBossCyberStruggHoming,
+        SoundBossCyberStruggHurt1,
+        SoundBossCyberStruggHurt2,
+        SoundBossCyberStruggLaser,
+        SoundBossCyberStruggShot,
+        SoundBossExplosion,
+        SoundCollected,
+        SoundCongratulations,
+        SoundDodge,
+        SoundDoorClose,
+        SoundDoorOpen,
+        SoundGameOver,
+        SoundGetReady,
+        SoundImpacts0,
+        SoundMenuMove,
+        SoundMenuBack,
+        SoundMonsterFireA,
+        SoundMonsterHurt,
+        SoundMonsterKilled,
+        SoundPlayerCrashed,
+        SoundPlayerKilled,
+        SoundPlayerFireA,
+        SoundPowerUp,
+        SoundShield,
+        SoundWarning,
+        SoundRespawn,
+        SoundTitleImpact,
+        SoundUCConnect,
+        SoundUCStart,
+        SoundUCLoop,
+        SoundVirus,
+        SoundVoiceIga,
+        SoundVoiceOce,
+        SoundVoiceVillain,
+        SoundLogoLGS
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Shmup_GL;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Hawkwing.Tests
+{
+    /// <summary>
+    /// The game as the player starts it, run on one thread of its own (its GL context lives there),
+    /// its saves kept in a temporary folder. Frames step the game 1/60 s at a time with the keys held.
+    /// </summary>
+    public class TestGame : ShmupGame
+    {
+        private TimeSpan total;
+
+        public void Frames(int _count, params Keys[] _keys)
+        {
+            typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new List<Keys>(_keys) });
+            for (int i = 0; i < _count; i++)
+            {
+                total += TargetElapsedTime;
+                GameTime gameTime = new GameTime(total, TargetElapsedTime);
+                Update(gameTime);
+                Draw(gameTime);
+            }
+        }
+
+        public void Seconds(float _seconds, params Keys[] _keys)
+        {
+            Frames((int)(_seconds * 60), _keys);
+        }
+
+        /// <summary>Presses and releases a key</summary>
+        public void Press(Keys _key)
+        {
+            Frames(2, _key);
+            Frames(2);
+        }
+    }
+
+    public static class Harness
+    {
+        public static readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "hawkwing-tests-" + Environment.ProcessId);
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static TestGame game;
+        private static Thread thread;
+        private static Exception startError;
+
+        public static void Run(Action<TestGame> _action)
+        {
+            if (thread == null)
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
+                thread = new Thread(() =>
+                {
+                    try
+                    {
+                        game = new TestGame();
+                        game.RunOneFrame();
+                    }
+                    catch (Exception e)
+                    {
+                        startError = e;
+                    }
+                    foreach (Action action in work.GetConsumingEnumerable())
+                    {
+                        action();
+                    }
+                });
+                thread.IsBackground = true;
+                thread.Start();
+            }
+
+            TaskCompletionSource done = new TaskCompletionSource();
+            work.Add(() =>
+            {
+                try
+                {
+                    if (startError != null)
+                    {
+                        throw new InvalidOperationException("The game did not start", startError);
+                    }
+                    _action(game);
+                    done.SetResult();
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            done.Task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>Sends the game to a state as the screens do, with the timers reset</summary>
+        public static void GoTo(GameManager.GState _state)
+        {
+            GameManager.GameState = _state;
+            GameManager.StateTimer = 0;
+        }
+    }
+}
