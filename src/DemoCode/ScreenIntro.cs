@@ -56,8 +56,7 @@ namespace Shmup_GL
             {
                 if (InputManager.IsPressingA(i, true) || InputManager.IsPressingStart(i, true))
                 {
-                    this.ChangeGameState(GameManager.GState.PressStart);
-                    ShmupGame.AudioManager.StopMusic();
+                    this.start1Pressed = true;
                 }
             }
 
@@ -65,9 +64,14 @@ namespace Shmup_GL
             {
                 if (InputManager.IsPressingBack(i, true))
                 {
-                    this.ChangeGameState(GameManager.GState.PressStart);
-                    ShmupGame.AudioManager.StopMusic();
+                    this.escPressed = true;
                 }
+            }
+
+            if ((!this.wasStart1Pressed && this.start1Pressed) || (!this.wasEscPressed && this.escPressed))
+            {
+                this.ChangeGameState(GameManager.GState.PressStart);
+                ShmupGame.AudioManager.StopMusic();
             }
 
 

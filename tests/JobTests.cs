@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Shmup_GL;
+using Xunit;
+using GState = Shmup_GL.GameManager.GState;
+
+namespace Hawkwing.Tests
+{
+    /// <summary>One test a job of GAPS.md, played with the keyboard; long waits skip the clock</summary>
+    public class JobTests
+    {
+        private static readonly string SaveFile = Path.Combine(Harness.SaveFolder, "Hawkwing", "Savegame.gre");
+
+        private static Dictionary<string, GameScreen> Screens()
+        {
+            FieldInfo screens = typeof(ScreenManager).GetField("MenuScreens", BindingFlags.NonPublic | BindingFlags.Static);
+            return (Dictionary<string, GameScreen>)screens.GetValue(null);
+        }
+
+        /// <summary>Enters a state, every screen reset as at boot, keyboard player 1, no player 2</summary>
+        private static void Enter(GState _state, TestGame _game)
+        {
+            InputManager.P1PadId = -1;
+            InputManager.P2PadId = -2;
+            foreach (GameScreen screen in Screens().Values)
+            {
+                screen.ResetState();
+            }
+            Harness.GoTo(_state);
+            _game.Frames(2);
+        }
+
+        /// <summary>Starts the arcade level as ScreenPlayerSelect does</summary>
+        private static void StartArcade(TestGame _game)
+        {
+            GameManager.GameMode = GameManager.GMode.Arcade;
+            Enter(GState.GameArcade, _game);
+            GameManager.ReloadCurrentLevel(true);
+            GameManager.Players[0].HasMoved = true;
+        }
+
+        /// <summary>Skips the clock to just before _seconds: the state stays, then _next comes</summary>
+        private static void WaitFor(TestGame _game, float _seconds, GState _next)
+        {
+            GState state = GameManager.GameState;
+            GameManager.StateTimer = _seconds - 0.25f;
+            _game.Frames(6);
+            Assert.Equal(state, GameManager.GameState);
+            _game.Seconds(0.3f);
+            Assert.Equal(_next, GameManager.GameState);
+        }
+
+        private static void Press(TestGame _game, Keys _key, int _times)
+        {
+            for (int i = 0; i < _times; i++)
+            {
+                _game.Press(_key);
+            }
+        }
+
+        [Fact]
+        public void Job01_WindowShowsTheSmallTargetScaledUp()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.PressStart, _game);
+
+                Color[] pixels = new Color[1280 * 720];
+                _game.GraphicsDevice.GetBackBufferData(pixels);
+
+                Assert.Equal("HAWKWING BUILD 1.0", _game.Window.Title);
+                Assert.Equal(1280, _game.GraphicsDevice.PresentationParameters.BackBufferWidth);
+                Assert.Equal(720, _game.GraphicsDevice.PresentationParameters.BackBufferHeight);
+                Assert.Equal(new Rectangle(0, 0, 320, 180), RenderingManager.RTScreen1.Bounds);
+                Assert.True(new HashSet<Color>(pixels).Count > 10);
+            });
+        }
+
+        [Fact]
+        public void Job02_BootGoesFromRomCheckThroughLanguageAndIntroToTheTitle()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.RomCheck, _game);
+
+                WaitFor(_game, 11f, GState.Language);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.Intro, GameManager.GameState);
+                _game.Seconds(1f);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.PressStart, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+                Assert.Equal(-1, InputManager.P1PadId);
+            });
+        }
+
+        [Fact]
+        public void Job03_TitleCyclesIntroDemoIntroCreditsEveryThirtyOneSeconds()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.PressStart, _game);
+
+                WaitFor(_game, 31f, GState.Intro);
+                WaitFor(_game, 26f, GState.PressStart);
+                WaitFor(_game, 31f, GState.Demo);
+                int camera = GameManager.Level.CamScrollPosition;
+                _game.Frames(20);
+                Assert.True(GameManager.Level.CamScrollPosition > camera);
+                WaitFor(_game, 30f, GState.PressStart);
+                WaitFor(_game, 31f, GState.Intro);
+                WaitFor(_game, 26f, GState.PressStart);
+                WaitFor(_game, 31f, GState.Credits);
+                WaitFor(_game, 166.5f, GState.PressStart);
+            });
+        }
+
+        [Fact]
+        public void Job04_MainMenuOpensTheChosenRowAndBackReturnsToTheTitle()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.MainMenu, _game);
+
+                Press(_game, Keys.Down, 2);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+                Press(_game, Keys.Down, 2);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.Options, GameManager.GameState);
+                _game.Press(Keys.Escape);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+                _game.Press(Keys.Escape);
+                Assert.Equal(GState.PressStart, GameManager.GameState);
+            });
+        }
+
+        [Fact]
+        public void Job05_ArcadeGoesThroughHowToPlayAndPlayerSelectIntoTheGame()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.MainMenu, _game);
+
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.HowToPlay, GameManager.GameState);
+                Assert.Equal(GameManager.GMode.Arcade, GameManager.GameMode);
+                Press(_game, Keys.Space, 3);
+                Assert.Equal(GState.HowToPlay, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.PlayerSelect, GameManager.GameState);
+                _game.Press(Keys.Right);
+                Assert.Equal(1, GameManager.P1ColorId);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.GameArcade, GameManager.GameState);
+                GameManager.P1ColorId = 0;
+            });
+        }
+
+        [Fact]
+        public void Job06_ShipFliesInThenMovesFiresBombsAndDodges()
+        {
+            Harness.Run(_game =>
+            {
+                StartArcade(_game);
+                Player ship = GameManager.Players[0];
+
+                _game.Seconds(1.2f);
+                Assert.True(GameManager.Level.CamScrollPosition > 0);
+                float x = ship.Position.X - GameManager.Level.CamScrollPosition;
+                _game.Seconds(0.5f, Keys.Right);
+                Assert.True(ship.Position.X - GameManager.Level.CamScrollPosition > x + 30);
+                _game.Frames(6, Keys.Space);
+                Assert.Contains(GameManager.Bullets, _bullet => _bullet.IsAlive && _bullet.OwnerID == 0);
+                int capsules = ship.POWCapsules;
+                _game.Frames(2, Keys.LeftAlt);
+                Assert.Equal(capsules - 1, ship.POWCapsules);
+                _game.Frames(2, Keys.LeftControl);
+                Assert.True(ship.IsDodging);
+            });
+        }
+
+        [Fact]
+        public void Job07_LevelEndTalliesThenRecordsInitialsThenCreditsThenRanking()
+        {
+            Harness.Run(_game =>
+            {
+                SaveManager.SetDefaultScores();
+                StartArcade(_game);
+                GameManager.Players[0].Score = 60000;
+
+                GameManager.Level.ExitLevel();
+                _game.Frames(2);
+                Assert.Equal(GState.EndArcade, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.ScoreRecord, GameManager.GameState);
+                Press(_game, Keys.Right, 2);
+                _game.Press(Keys.Space);
+                _game.Press(Keys.Right);
+                _game.Press(Keys.Space);
+                _game.Press(Keys.Right);
+                Press(_game, Keys.Space, 2);
+                Assert.Equal(GState.Credits, GameManager.GameState);
+                Assert.Equal("CAA", SaveManager.Data.Scores[1].Name);
+                Assert.True(SaveManager.Data.Scores[1].Points > 60000);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.Scores, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+
+                SaveManager.SetDefaultScores();
+                SaveManager.Save();
+            });
+        }
+
+        [Fact]
+        public void Job08_StoryBriefsThenTheShipChoosesHardThenDebriefsToCredits()
+        {
+            Harness.Run(_game =>
+            {
+                GameManager.GameMode = GameManager.GMode.Story;
+                Enter(GState.StoryBriefing, _game);
+
+                Press(_game, Keys.Space, 2);
+                Assert.Equal(GState.GameStory, GameManager.GameState);
+                Assert.Equal(GameManager.SMode.NoLevel, GameManager.SubMode);
+                _game.Seconds(1.1f);
+                Assert.Equal(GameManager.SMode.Speech_DifficlutyChooser, GameManager.SubMode);
+                GameManager.SubModeTimer = 3.9f;
+                _game.Seconds(0.2f);
+                Assert.Equal(GameManager.SMode.DifficultyChooser, GameManager.SubMode);
+                _game.Seconds(0.5f, Keys.Down);
+                GameManager.Level.TimeLapsed = TimeSpan.FromSeconds(9.9);
+                _game.Seconds(0.2f);
+                Assert.Equal(GameManager.SMode.LevelFadeIn, GameManager.SubMode);
+                Assert.Equal(GameManager.DiffMode.Hard, GameManager.Difficulty);
+
+                GameManager.Level.ExitLevel();
+                _game.Frames(2);
+                Assert.Equal(GState.EndStory, GameManager.GameState);
+                Press(_game, Keys.Space, 6);
+                _game.Seconds(3.1f);
+                Assert.Equal(GState.Credits, GameManager.GameState);
+                Assert.Equal(GameManager.SMode.EndLevelHard, GameManager.SubMode);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.PressStart, GameManager.GameState);
+
+                SaveManager.Data.ArcadeDifficulty = 0;
+            });
+        }
+
+        [Fact]
+        public void Job09_EscapePausesThenResumeRestartAndQuitWork()
+        {
+            Harness.Run(_game =>
+            {
+                StartArcade(_game);
+                _game.Seconds(0.5f);
+
+                _game.Press(Keys.Escape);
+                Assert.Equal(GState.Pause, GameManager.GameState);
+                TimeSpan frozen = GameManager.Level.TimeLapsed;
+                _game.Frames(10);
+                Assert.Equal(frozen, GameManager.Level.TimeLapsed);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.GameArcade, GameManager.GameState);
+                Assert.True(GameManager.Level.TimeLapsed > frozen);
+
+                _game.Press(Keys.Escape);
+                _game.Press(Keys.Down);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.GameArcade, GameManager.GameState);
+                Assert.True(GameManager.Level.TimeLapsed < frozen);
+
+                _game.Press(Keys.Escape);
+                _game.Press(Keys.Up);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+            });
+        }
+
+        [Fact]
+        public void Job10_LastLifeLostGivesGameOverAndRetryRestartsTheLevel()
+        {
+            Harness.Run(_game =>
+            {
+                StartArcade(_game);
+                Player ship = GameManager.Players[0];
+                _game.Seconds(2.1f);
+                SpriteAnimation shot = new SpriteAnimation("Default", true, 0.1f, "bullet00_0");
+                ship.Lives = 0;
+
+                GameManager.FireBullet(ship.Position.ToPoint(), Vector2.Zero, 0, 0, false, false, shot, shot, 0, BulletType.Classic, false, 2f, new Rectangle(0, 0, 8, 8), 1);
+                _game.Frames(1);
+                Assert.True(ship.IsDying);
+                _game.Seconds(2.1f);
+                Assert.Equal(GState.GameOver, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.GameArcade, GameManager.GameState);
+                Assert.True(ship.IsAlive);
+                Assert.Equal(GameManager.DifficultyConstants.PlayerArcadeLives, ship.Lives);
+            });
+        }
+
+        [Fact]
+        public void Job11_ScoresRowShowsTheRankingAndFireReturnsToTheMenu()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.MainMenu, _game);
+
+                Press(_game, Keys.Down, 3);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.Scores, GameManager.GameState);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+            });
+        }
+
+        [Fact]
+        public void Job12_OptionsRowsChangeTheirSettingAndBackSaves()
+        {
+            Harness.Run(_game =>
+            {
+                SaveManager.Save();
+                int brightness = SaveManager.Data.Brightness;
+                SaveManager.Data.Scores[0].Name = "ZZZ";
+                Enter(GState.Options, _game);
+
+                _game.Press(Keys.Down);
+                _game.Press(Keys.Right);
+                Assert.Equal(1024, _game.GraphicsDevice.PresentationParameters.BackBufferWidth);
+                _game.Press(Keys.Left);
+                Assert.Equal(1280, _game.GraphicsDevice.PresentationParameters.BackBufferWidth);
+                Press(_game, Keys.Down, 4);
+                _game.Press(Keys.Left);
+                Assert.Equal(brightness - 1, SaveManager.Data.Brightness);
+                Press(_game, Keys.Down, 6);
+                _game.Press(Keys.Space);
+                Assert.Equal("ZZZ", SaveManager.Data.Scores[0].Name);
+                _game.Press(Keys.Space);
+                Assert.Equal("AAA", SaveManager.Data.Scores[0].Name);
+                _game.Press(Keys.Down);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+                Assert.Contains("<Brightness>" + (brightness - 1) + "</Brightness>", File.ReadAllText(SaveFile));
+
+                SaveManager.Data.Brightness = brightness;
+                SaveManager.Save();
+            });
+        }
+
+        [Fact]
+        public void Job13_CreditsScrollThenReturnToTheTitle()
+        {
+            Harness.Run(_game =>
+            {
+                Enter(GState.MainMenu, _game);
+
+                Press(_game, Keys.Down, 5);
+                _game.Press(Keys.Space);
+                Assert.Equal(GState.Credits, GameManager.GameState);
+                FieldInfo scroll = typeof(ScreenCredits).GetField("scroll", BindingFlags.NonPublic | BindingFlags.Instance);
+                GameManager.StateTimer = 10f;
+                _game.Frames(12);
+                Assert.InRange((int)scroll.GetValue(Screens()["Credits"]), 76, 79);
+                WaitFor(_game, 166.5f, GState.PressStart);
+            });
+        }
+    }
+}
