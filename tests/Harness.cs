@@ -34,6 +34,16 @@ namespace Hawkwing.Tests
             }
         }
 
+        /// <summary>Updates without drawing, where only the rules matter</summary>
+        public void Updates(int _count)
+        {
+            for (int i = 0; i < _count; i++)
+            {
+                total += TargetElapsedTime;
+                Update(new GameTime(total, TargetElapsedTime));
+            }
+        }
+
         public void Seconds(float _seconds, params Keys[] _keys)
         {
             Frames((int)(_seconds * 60), _keys);
