@@ -49,6 +49,13 @@ namespace Hawkwing.Tests
             Frames((int)(_seconds * 60), _keys);
         }
 
+        /// <summary>Pumps SDL's events as the game loop does before a tick: a pad plugged in joins GamePad, its inputs are read</summary>
+        public void PumpEvents()
+        {
+            object platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+            platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(platform, null);
+        }
+
         /// <summary>Presses and releases a key</summary>
         public void Press(Keys _key)
         {
