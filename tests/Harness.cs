@@ -62,6 +62,14 @@ namespace Hawkwing.Tests
             Frames(2, _key);
             Frames(2);
         }
+
+        public void Press(Keys _key, int _times)
+        {
+            for (int i = 0; i < _times; i++)
+            {
+                Press(_key);
+            }
+        }
     }
 
     public static class Harness

@@ -54,14 +54,6 @@ namespace Hawkwing.Tests
             Assert.Equal(_next, GameManager.GameState);
         }
 
-        private static void Press(TestGame _game, Keys _key, int _times)
-        {
-            for (int i = 0; i < _times; i++)
-            {
-                _game.Press(_key);
-            }
-        }
-
         [Fact]
         public void Job01_WindowShowsTheSmallTargetScaledUp()
         {
@@ -127,10 +119,10 @@ namespace Hawkwing.Tests
             {
                 Enter(GState.MainMenu, _game);
 
-                Press(_game, Keys.Down, 2);
+                _game.Press(Keys.Down, 2);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.MainMenu, GameManager.GameState);
-                Press(_game, Keys.Down, 2);
+                _game.Press(Keys.Down, 2);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.Options, GameManager.GameState);
                 _game.Press(Keys.Escape);
@@ -150,7 +142,7 @@ namespace Hawkwing.Tests
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.HowToPlay, GameManager.GameState);
                 Assert.Equal(GameManager.GMode.Arcade, GameManager.GameMode);
-                Press(_game, Keys.Space, 3);
+                _game.Press(Keys.Space, 3);
                 Assert.Equal(GState.HowToPlay, GameManager.GameState);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.PlayerSelect, GameManager.GameState);
@@ -199,12 +191,12 @@ namespace Hawkwing.Tests
                 Assert.Equal(GState.EndArcade, GameManager.GameState);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.ScoreRecord, GameManager.GameState);
-                Press(_game, Keys.Right, 2);
+                _game.Press(Keys.Right, 2);
                 _game.Press(Keys.Space);
                 _game.Press(Keys.Right);
                 _game.Press(Keys.Space);
                 _game.Press(Keys.Right);
-                Press(_game, Keys.Space, 2);
+                _game.Press(Keys.Space, 2);
                 Assert.Equal(GState.Credits, GameManager.GameState);
                 Assert.Equal("CAA", SaveManager.Data.Scores[1].Name);
                 Assert.True(SaveManager.Data.Scores[1].Points > 60000);
@@ -226,7 +218,7 @@ namespace Hawkwing.Tests
                 GameManager.GameMode = GameManager.GMode.Story;
                 Enter(GState.StoryBriefing, _game);
 
-                Press(_game, Keys.Space, 2);
+                _game.Press(Keys.Space, 2);
                 Assert.Equal(GState.GameStory, GameManager.GameState);
                 Assert.Equal(GameManager.SMode.NoLevel, GameManager.SubMode);
                 _game.Seconds(1.1f);
@@ -243,7 +235,7 @@ namespace Hawkwing.Tests
                 GameManager.Level.ExitLevel();
                 _game.Frames(2);
                 Assert.Equal(GState.EndStory, GameManager.GameState);
-                Press(_game, Keys.Space, 6);
+                _game.Press(Keys.Space, 6);
                 _game.Seconds(3.1f);
                 Assert.Equal(GState.Credits, GameManager.GameState);
                 Assert.Equal(GameManager.SMode.EndLevelHard, GameManager.SubMode);
@@ -314,7 +306,7 @@ namespace Hawkwing.Tests
             {
                 Enter(GState.MainMenu, _game);
 
-                Press(_game, Keys.Down, 3);
+                _game.Press(Keys.Down, 3);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.Scores, GameManager.GameState);
                 _game.Press(Keys.Space);
@@ -337,10 +329,10 @@ namespace Hawkwing.Tests
                 Assert.Equal(1024, _game.GraphicsDevice.PresentationParameters.BackBufferWidth);
                 _game.Press(Keys.Left);
                 Assert.Equal(1280, _game.GraphicsDevice.PresentationParameters.BackBufferWidth);
-                Press(_game, Keys.Down, 4);
+                _game.Press(Keys.Down, 4);
                 _game.Press(Keys.Left);
                 Assert.Equal(brightness - 1, SaveManager.Data.Brightness);
-                Press(_game, Keys.Down, 6);
+                _game.Press(Keys.Down, 6);
                 _game.Press(Keys.Space);
                 Assert.Equal("ZZZ", SaveManager.Data.Scores[0].Name);
                 _game.Press(Keys.Space);
@@ -362,7 +354,7 @@ namespace Hawkwing.Tests
             {
                 Enter(GState.MainMenu, _game);
 
-                Press(_game, Keys.Down, 5);
+                _game.Press(Keys.Down, 5);
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.Credits, GameManager.GameState);
                 FieldInfo scroll = typeof(ScreenCredits).GetField("scroll", BindingFlags.NonPublic | BindingFlags.Instance);

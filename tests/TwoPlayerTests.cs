@@ -49,14 +49,6 @@ namespace Hawkwing.Tests
             _game.Frames(2);
         }
 
-        private static void Press(TestGame _game, Keys _key, int _times)
-        {
-            for (int i = 0; i < _times; i++)
-            {
-                _game.Press(_key);
-            }
-        }
-
         [Fact]
         public void PadJoinsAsPlayerTwoThenBothRecordTheirInitials()
         {
@@ -80,7 +72,7 @@ namespace Hawkwing.Tests
 
                     _game.Press(Keys.Space);
                     Assert.Equal(-1, InputManager.P1PadId);
-                    Press(_game, Keys.Space, 5);
+                    _game.Press(Keys.Space, 5);
                     Assert.Equal(GState.PlayerSelect, GameManager.GameState);
                     Pad(_game, A);
                     Assert.Equal(0, InputManager.P2PadId);
@@ -100,7 +92,7 @@ namespace Hawkwing.Tests
                     _game.Press(Keys.Space);
                     Assert.Equal(GState.ScoreRecord, GameManager.GameState);
                     //P1 on the keyboard: CAA, ready; then P2 on the pad, still free to choose: BAA, ready, fire leaves
-                    Press(_game, Keys.Right, 2);
+                    _game.Press(Keys.Right, 2);
                     _game.Press(Keys.Space);
                     _game.Press(Keys.Right);
                     _game.Press(Keys.Space);

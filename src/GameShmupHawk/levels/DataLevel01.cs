@@ -432,7 +432,7 @@ namespace Shmup_GL
                 //Mid-boss: the green dragon (four passes: A, C, A lower, D)
                 new EntityInfos { Type = EntityType.BossDragon, Position = new Point(2960, 100), PosOffset = new Point(0, 0),
                 SpriteSet = new SpriteSetEnemyBossDragonGreen(), Behavior = new BhvrBossAPathA(),
-                FollowCamera = true, WaitTime = 1.5f, Difficulty = 0, Life = 300,
+                FollowCamera = true, WaitTime = 1.5f, Difficulty = 0, Life = 600,
                 Speed = 1.75f, Damages = 10, Points = 3000, Bonus = 0, IsInvincible = false },
                 new EntityInfos { Type = EntityType.EnemyCommon, Position = new Point(3120, 170), PosOffset = new Point(0, 0),
                 SpriteSet = new SpriteSetEnemyI01(), Behavior = new BhvrLineLeftUp02(),
@@ -666,7 +666,7 @@ namespace Shmup_GL
                 //The purple dragon (two passes: B, E)
                 new EntityInfos { Type = EntityType.BossDragon, Position = new Point(5880, 16), PosOffset = new Point(0, 0),
                 SpriteSet = new SpriteSetEnemyBossDragonPurple(), Behavior = new BhvrBossAPathB(),
-                FollowCamera = true, WaitTime = 1.5f, Difficulty = 0, Life = 300,
+                FollowCamera = true, WaitTime = 1.5f, Difficulty = 0, Life = 500,
                 Speed = 2f, Damages = 10, Points = 3000, Bonus = 0, IsInvincible = false },
                 new EntityInfos { Type = EntityType.EnemyCommon, Position = new Point(6030, 176), PosOffset = new Point(0, 0),
                 SpriteSet = new SpriteSetEnemyA01(), Behavior = new BhvrBackSquareDown(),
