@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Shmup_GL;
 using Xunit;
 
@@ -102,6 +103,32 @@ namespace Hawkwing.Tests
 
                 Assert.True(bullet.Velocity.Y > 1);
                 Assert.Equal(2f, bullet.Velocity.Length(), 3);
+            });
+        }
+
+        [Fact]
+        public void UltraCannonConnectsOnTouchAndFiresItsOwnShots()
+        {
+            Harness.Run(_game =>
+            {
+                GameManager.GameMode = GameManager.GMode.Arcade;
+                InputManager.P1PadId = -1;
+                InputManager.P2PadId = -2;
+                Harness.GoTo(GameManager.GState.GameArcade);
+                GameManager.ReloadCurrentLevel(true);
+                Entity cannon = GameManager.Level.Entities.First(_entity => _entity.Type == EntityType.UltraCannon);
+                GameManager.Level.CamScrollPosition = (int)cannon.Position.X - 200;
+                _game.Updates(120);
+
+                for (int i = 0; i < 60 && !GameManager.Players[0].IsUltraCannonConnected; i++)
+                {
+                    GameManager.Players[0].Position = cannon.Position + new Vector2(-16, -6);
+                    _game.Frames(1);
+                }
+                Assert.True(GameManager.Players[0].IsUltraCannonConnected);
+
+                _game.Frames(30, Keys.Space);
+                Assert.Contains(GameManager.Bullets, _bullet => _bullet.IsAlive && _bullet.GetBulletType() == BulletType.UltraCannon && _bullet.OwnerID == 0);
             });
         }
 
