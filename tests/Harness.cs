@@ -24,23 +24,24 @@ namespace Hawkwing.Tests
 
         public void Frames(int _count, params Keys[] _keys)
         {
+            Updates(_count, true, _keys);
+        }
+
+        /// <summary>Updates without drawing, where only the rules matter</summary>
+        public void Updates(int _count, bool _draw = false, params Keys[] _keys)
+        {
             typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new List<Keys>(_keys) });
             for (int i = 0; i < _count; i++)
             {
                 total += TargetElapsedTime;
                 GameTime gameTime = new GameTime(total, TargetElapsedTime);
+                //As Game.Tick does: finished sound instances are given back
+                FrameworkDispatcher.Update();
                 Update(gameTime);
-                Draw(gameTime);
-            }
-        }
-
-        /// <summary>Updates without drawing, where only the rules matter</summary>
-        public void Updates(int _count)
-        {
-            for (int i = 0; i < _count; i++)
-            {
-                total += TargetElapsedTime;
-                Update(new GameTime(total, TargetElapsedTime));
+                if (_draw)
+                {
+                    Draw(gameTime);
+                }
             }
         }
 
@@ -130,6 +131,34 @@ namespace Hawkwing.Tests
         {
             GameManager.GameState = _state;
             GameManager.StateTimer = 0;
+        }
+
+        public static Dictionary<string, GameScreen> Screens()
+        {
+            FieldInfo screens = typeof(ScreenManager).GetField("MenuScreens", BindingFlags.NonPublic | BindingFlags.Static);
+            return (Dictionary<string, GameScreen>)screens.GetValue(null);
+        }
+
+        /// <summary>Enters a state, every screen reset as at boot, keyboard player 1, no player 2</summary>
+        public static void Enter(GameManager.GState _state, TestGame _game)
+        {
+            InputManager.P1PadId = -1;
+            InputManager.P2PadId = -2;
+            foreach (GameScreen screen in Screens().Values)
+            {
+                screen.ResetState();
+            }
+            GoTo(_state);
+            _game.Frames(2);
+        }
+
+        /// <summary>Starts the arcade level as ScreenPlayerSelect does</summary>
+        public static void StartArcade(TestGame _game)
+        {
+            GameManager.GameMode = GameManager.GMode.Arcade;
+            Enter(GameManager.GState.GameArcade, _game);
+            GameManager.ReloadCurrentLevel(true);
+            GameManager.Players[0].HasMoved = true;
         }
     }
 }

@@ -15,34 +15,6 @@ namespace Hawkwing.Tests
     {
         private static readonly string SaveFile = Path.Combine(Harness.SaveFolder, "Hawkwing", "Savegame.gre");
 
-        private static Dictionary<string, GameScreen> Screens()
-        {
-            FieldInfo screens = typeof(ScreenManager).GetField("MenuScreens", BindingFlags.NonPublic | BindingFlags.Static);
-            return (Dictionary<string, GameScreen>)screens.GetValue(null);
-        }
-
-        /// <summary>Enters a state, every screen reset as at boot, keyboard player 1, no player 2</summary>
-        private static void Enter(GState _state, TestGame _game)
-        {
-            InputManager.P1PadId = -1;
-            InputManager.P2PadId = -2;
-            foreach (GameScreen screen in Screens().Values)
-            {
-                screen.ResetState();
-            }
-            Harness.GoTo(_state);
-            _game.Frames(2);
-        }
-
-        /// <summary>Starts the arcade level as ScreenPlayerSelect does</summary>
-        private static void StartArcade(TestGame _game)
-        {
-            GameManager.GameMode = GameManager.GMode.Arcade;
-            Enter(GState.GameArcade, _game);
-            GameManager.ReloadCurrentLevel(true);
-            GameManager.Players[0].HasMoved = true;
-        }
-
         /// <summary>Skips the clock to just before _seconds: the state stays, then _next comes</summary>
         private static void WaitFor(TestGame _game, float _seconds, GState _next)
         {
@@ -59,7 +31,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.PressStart, _game);
+                Harness.Enter(GState.PressStart, _game);
 
                 Color[] pixels = new Color[1280 * 720];
                 _game.GraphicsDevice.GetBackBufferData(pixels);
@@ -77,7 +49,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.RomCheck, _game);
+                Harness.Enter(GState.RomCheck, _game);
 
                 WaitFor(_game, 11f, GState.Language);
                 _game.Press(Keys.Space);
@@ -96,7 +68,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.PressStart, _game);
+                Harness.Enter(GState.PressStart, _game);
 
                 WaitFor(_game, 31f, GState.Intro);
                 WaitFor(_game, 26f, GState.PressStart);
@@ -117,7 +89,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.MainMenu, _game);
+                Harness.Enter(GState.MainMenu, _game);
 
                 _game.Press(Keys.Down, 2);
                 _game.Press(Keys.Space);
@@ -137,7 +109,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.MainMenu, _game);
+                Harness.Enter(GState.MainMenu, _game);
 
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.HowToPlay, GameManager.GameState);
@@ -159,7 +131,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                StartArcade(_game);
+                Harness.StartArcade(_game);
                 Player ship = GameManager.Players[0];
 
                 _game.Seconds(1.2f);
@@ -183,7 +155,7 @@ namespace Hawkwing.Tests
             Harness.Run(_game =>
             {
                 SaveManager.SetDefaultScores();
-                StartArcade(_game);
+                Harness.StartArcade(_game);
                 GameManager.Players[0].Score = 60000;
 
                 GameManager.Level.ExitLevel();
@@ -216,7 +188,7 @@ namespace Hawkwing.Tests
             Harness.Run(_game =>
             {
                 GameManager.GameMode = GameManager.GMode.Story;
-                Enter(GState.StoryBriefing, _game);
+                Harness.Enter(GState.StoryBriefing, _game);
 
                 _game.Press(Keys.Space, 2);
                 Assert.Equal(GState.GameStory, GameManager.GameState);
@@ -251,7 +223,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                StartArcade(_game);
+                Harness.StartArcade(_game);
                 _game.Seconds(0.5f);
 
                 _game.Press(Keys.Escape);
@@ -281,7 +253,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                StartArcade(_game);
+                Harness.StartArcade(_game);
                 Player ship = GameManager.Players[0];
                 _game.Seconds(2.1f);
                 SpriteAnimation shot = new SpriteAnimation("Default", true, 0.1f, "bullet00_0");
@@ -304,7 +276,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.MainMenu, _game);
+                Harness.Enter(GState.MainMenu, _game);
 
                 _game.Press(Keys.Down, 3);
                 _game.Press(Keys.Space);
@@ -322,7 +294,7 @@ namespace Hawkwing.Tests
                 SaveManager.Save();
                 int brightness = SaveManager.Data.Brightness;
                 SaveManager.Data.Scores[0].Name = "ZZZ";
-                Enter(GState.Options, _game);
+                Harness.Enter(GState.Options, _game);
 
                 _game.Press(Keys.Down);
                 _game.Press(Keys.Right);
@@ -352,7 +324,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                Enter(GState.MainMenu, _game);
+                Harness.Enter(GState.MainMenu, _game);
 
                 _game.Press(Keys.Down, 5);
                 _game.Press(Keys.Space);
@@ -360,7 +332,7 @@ namespace Hawkwing.Tests
                 FieldInfo scroll = typeof(ScreenCredits).GetField("scroll", BindingFlags.NonPublic | BindingFlags.Instance);
                 GameManager.StateTimer = 10f;
                 _game.Frames(12);
-                Assert.InRange((int)scroll.GetValue(Screens()["Credits"]), 76, 79);
+                Assert.InRange((int)scroll.GetValue(Harness.Screens()["Credits"]), 76, 79);
                 WaitFor(_game, 166.5f, GState.PressStart);
             });
         }

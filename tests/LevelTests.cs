@@ -13,11 +13,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                GameManager.GameMode = GameManager.GMode.Arcade;
-                InputManager.P1PadId = -1;
-                InputManager.P2PadId = -2;
-                Harness.GoTo(GameManager.GState.GameArcade);
-                GameManager.ReloadCurrentLevel(true);
+                Harness.StartArcade(_game);
                 GameManager.Players[0].HasMoved = false;
                 GameManager.Difficulty = _difficulty;
                 Level level = GameManager.Level;

@@ -111,11 +111,7 @@ namespace Hawkwing.Tests
         {
             Harness.Run(_game =>
             {
-                GameManager.GameMode = GameManager.GMode.Arcade;
-                InputManager.P1PadId = -1;
-                InputManager.P2PadId = -2;
-                Harness.GoTo(GameManager.GState.GameArcade);
-                GameManager.ReloadCurrentLevel(true);
+                Harness.StartArcade(_game);
                 Entity cannon = GameManager.Level.Entities.First(_entity => _entity.Type == EntityType.UltraCannon);
                 GameManager.Level.CamScrollPosition = (int)cannon.Position.X - 200;
                 _game.Updates(120);
@@ -129,6 +125,15 @@ namespace Hawkwing.Tests
 
                 _game.Frames(30, Keys.Space);
                 Assert.Contains(GameManager.Bullets, _bullet => _bullet.IsAlive && _bullet.GetBulletType() == BulletType.UltraCannon && _bullet.OwnerID == 0);
+
+                //Shots that fly out of view end: the pool keeps room after a long burst
+                GameManager.Players[0].IsInvincible = true;
+                _game.Updates(1500, false, Keys.Space);
+                Assert.True(GameManager.Players[0].IsUltraCannonConnected);
+                Assert.InRange(GameManager.Bullets.Count(_bullet => _bullet.IsAlive && _bullet.GetBulletType() == BulletType.UltraCannon), 1, 20);
+                int alive = GameManager.Bullets.Count(_bullet => _bullet.IsAlive);
+                GameManager.FireBullet(new Point(10, 10), Vector2.One, 0, 0, false, false, Shot, Shot, 0, BulletType.Classic, false, 2f, new Rectangle(0, 0, 6, 6), 5);
+                Assert.Equal(alive + 1, GameManager.Bullets.Count(_bullet => _bullet.IsAlive));
             });
         }
 

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -62,13 +60,7 @@ namespace Hawkwing.Tests
                 Assert.True(GamePad.GetState(PlayerIndex.One).IsConnected);
                 try
                 {
-                    FieldInfo screens = typeof(ScreenManager).GetField("MenuScreens", BindingFlags.NonPublic | BindingFlags.Static);
-                    foreach (GameScreen screen in ((Dictionary<string, GameScreen>)screens.GetValue(null)).Values)
-                    {
-                        screen.ResetState();
-                    }
-                    Harness.GoTo(GState.PressStart);
-                    _game.Frames(2);
+                    Harness.Enter(GState.PressStart, _game);
 
                     _game.Press(Keys.Space);
                     Assert.Equal(-1, InputManager.P1PadId);

@@ -90,6 +90,13 @@ namespace Shmup_GL
 			{
 				Position.X += GameManager.Level.CameraScrollFrameValue;
 			}
+
+			//An ultra cannon shot that flew out of view stretches its owner's beam to there
+			if (type == BulletType.UltraCannon && !GameManager.Level.GetCamExpandedBounds().Contains(Position))
+			{
+				GameManager.Players[OwnerID].UltraCannonSetDistance(Position, false);
+				IsAlive = false;
+			}
 		}
 
 		public BulletType GetBulletType()
