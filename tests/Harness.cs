@@ -27,7 +27,7 @@ namespace Hawkwing.Tests
             Updates(_count, true, _keys);
         }
 
-        /// <summary>Updates without drawing, where only the rules matter</summary>
+        /// <summary>Steps the game with _keys held; without drawing where only the rules matter</summary>
         public void Updates(int _count, bool _draw = false, params Keys[] _keys)
         {
             typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new List<Keys>(_keys) });
