@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Shmup_GL;
@@ -128,7 +129,12 @@ namespace Hawkwing.Tests
 
                 //Shots that fly out of view end: the pool keeps room after a long burst
                 GameManager.Players[0].IsInvincible = true;
-                _game.Updates(1500, false, Keys.Space);
+                for (int second = 0; second < 25; second++)
+                {
+                    _game.Updates(60, false, Keys.Space);
+                    //The null sound output ends a sound in wall time: let each second's sounds end before the next
+                    Thread.Sleep(100);
+                }
                 Assert.True(GameManager.Players[0].IsUltraCannonConnected);
                 Assert.InRange(GameManager.Bullets.Count(_bullet => _bullet.IsAlive && _bullet.GetBulletType() == BulletType.UltraCannon), 1, 20);
                 int alive = GameManager.Bullets.Count(_bullet => _bullet.IsAlive);
