@@ -50,5 +50,26 @@ namespace Hawkwing.Tests
                 Assert.Equal(GameManager.GState.EndArcade, GameManager.GameState);
             });
         }
+
+        [Fact]
+        public void DuringTheBossWarningNothingFollowsTheStillCamera()
+        {
+            Harness.Run(_game =>
+            {
+                Harness.StartArcade(_game);
+                _game.Updates(180);
+                Level level = GameManager.Level;
+                level.CameraScrollFrameValue = 1;
+                GameManager.SubMode = GameManager.SMode.Speech_WarningBoss;
+                GameManager.SubModeTimer = 0;
+                int camera = level.CamScrollPosition;
+                float shipX = GameManager.Players[0].Position.X;
+
+                _game.Updates(60);
+
+                Assert.Equal(camera, level.CamScrollPosition);
+                Assert.Equal(shipX, GameManager.Players[0].Position.X);
+            });
+        }
     }
 }

@@ -293,6 +293,7 @@ namespace Shmup_GL
 		{
 			//Scroll, possible while game is playing or while game is paused when current level has atarted
 			if(GameManager.SubMode >= GameManager.SMode.LevelFadeIn) ScrollCamera(_gameTime);
+			else CameraScrollFrameValue = 0;
 			
 			//No need to update entities when game already ended / got to next level
 			if(ReachedExit)
