@@ -57,6 +57,7 @@ namespace Hawkwing.Tests
             Harness.Run(_game =>
             {
                 Harness.StartArcade(_game);
+                //The ship only moves once its intro is over
                 _game.Updates(180);
                 Level level = GameManager.Level;
                 level.CameraScrollFrameValue = 1;
