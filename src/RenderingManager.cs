@@ -173,11 +173,11 @@ namespace Shmup_GL
                 GraphicsDeviceManager.GraphicsDevice.SetRenderTargets(RTBindingPostProcess);
                 GraphicsDeviceManager.GraphicsDevice.Clear(ColorBackBlack2);
 
-                SpriteBatch.Begin(SpriteSortMode.Deferred, null, SamplerState.LinearClamp, null, null, null, tempScreenMatrix);
+                SpriteBatch.Begin(SpriteSortMode.Deferred, null, SamplerState.LinearClamp, null, null, null, Matrix.Identity);
                 SpriteBatch.Draw(RTScreen1, RTPostProcess.Bounds, ColorHud0);
                 SpriteBatch.End();
 
-                SpriteBatch.Begin(SpriteSortMode.Deferred, null, SamplerState.LinearClamp, null, null, null, tempScreenMatrix);
+                SpriteBatch.Begin(SpriteSortMode.Deferred, null, SamplerState.LinearClamp, null, null, null, Matrix.Identity);
 
                 if (RTBossUsed == true && GameManager.GameState != GameManager.GState.Pause)
                 {
@@ -194,7 +194,7 @@ namespace Shmup_GL
                 }
                 SpriteBatch.End();
 
-                SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, SamplerState.LinearClamp, null, null, null, tempScreenMatrix);
+                SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, SamplerState.LinearClamp, null, null, null, Matrix.Identity);
 
                 //Increased Brightness
                 if (SaveManager.Data.Brightness > 3)
@@ -224,7 +224,7 @@ namespace Shmup_GL
 
                 if (SaveManager.Data.Brightness < 3)
                 {
-                    SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, SamplerState.LinearClamp, null, null, null, tempScreenMatrix);
+                    SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, SamplerState.LinearClamp, null, null, null, Matrix.Identity);
 
                     //Reduced Brightness Level 2
                     if (SaveManager.Data.Brightness < 3)
@@ -248,7 +248,7 @@ namespace Shmup_GL
                 }
 
                 //Vignette
-                SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, SamplerState.PointClamp, null, null, null, tempScreenMatrix);
+                SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied, SamplerState.PointClamp, null, null, null, Matrix.Identity);
                 SpriteBatch.Draw(TextureBlank, new Rectangle(0, 32, 3, RTPostProcess.Height - 64), new Color(0f, 0f, 0f, 0.65f));
                 SpriteBatch.Draw(TextureBlank, new Rectangle(RTPostProcess.Width - 3, 32, 3, RTPostProcess.Height - 64), new Color(0f, 0f, 0f, 0.65f));
                 SpriteBatch.Draw(TextureBlank, new Rectangle(32, 0, RTPostProcess.Width - 64, 3), new Color(0f, 0f, 0f, 0.65f));
@@ -383,14 +383,14 @@ namespace Shmup_GL
 
         private static Matrix GetScreenMatrix()
         {
-            Matrix tempMatrixTranslation = Matrix.CreateTranslation(-GraphicsDeviceManager.GraphicsDevice.Viewport.Width / 2,
-                -GraphicsDeviceManager.GraphicsDevice.Viewport.Height / 2, 0);
+            Matrix tempMatrixTranslation = Matrix.CreateTranslation(-GraphicsDeviceManager.GraphicsDevice.PresentationParameters.BackBufferWidth / 2,
+                -GraphicsDeviceManager.GraphicsDevice.PresentationParameters.BackBufferHeight / 2, 0);
                                       
 
             Matrix tempMatrixRotation = Matrix.CreateRotationZ(MathHelper.ToRadians(SaveManager.Data.Rotation * 90));
 
-            Matrix tempMatrixInverseTranslation = Matrix.CreateTranslation(GraphicsDeviceManager.GraphicsDevice.Viewport.Width / 2,
-                GraphicsDeviceManager.GraphicsDevice.Viewport.Height / 2, 0);
+            Matrix tempMatrixInverseTranslation = Matrix.CreateTranslation(GraphicsDeviceManager.GraphicsDevice.PresentationParameters.BackBufferWidth / 2,
+                GraphicsDeviceManager.GraphicsDevice.PresentationParameters.BackBufferHeight / 2, 0);
 
             return tempMatrixTranslation * tempMatrixRotation * tempMatrixInverseTranslation;
         }

@@ -41,6 +41,23 @@ namespace Hawkwing.Tests
                 Assert.Equal(720, _game.GraphicsDevice.PresentationParameters.BackBufferHeight);
                 Assert.Equal(new Rectangle(0, 0, 320, 180), RenderingManager.RTScreen1.Bounds);
                 Assert.True(new HashSet<Color>(pixels).Count > 10);
+
+                //A half turn shows the same picture upside down around the window's centre
+                MethodInfo draw = typeof(Game).GetMethod("Draw", BindingFlags.NonPublic | BindingFlags.Instance);
+                draw.Invoke(_game, new object[] { new GameTime() });
+                _game.GraphicsDevice.GetBackBufferData(pixels);
+                SaveManager.Data.Rotation = 2;
+                draw.Invoke(_game, new object[] { new GameTime() });
+                SaveManager.Data.Rotation = 0;
+                Color[] turned = new Color[1280 * 720];
+                _game.GraphicsDevice.GetBackBufferData(turned);
+                int same = 0;
+                for (int i = 0; i < pixels.Length; i++)
+                {
+                    Color other = turned[pixels.Length - 1 - i];
+                    same += Math.Abs(pixels[i].R - other.R) + Math.Abs(pixels[i].G - other.G) + Math.Abs(pixels[i].B - other.B) < 24 ? 1 : 0;
+                }
+                Assert.True(same > pixels.Length * 0.95, same + " pixels match");
             });
         }
 
@@ -313,6 +330,14 @@ namespace Hawkwing.Tests
                 _game.Press(Keys.Space);
                 Assert.Equal(GState.MainMenu, GameManager.GameState);
                 Assert.Contains("<Brightness>" + (brightness - 1) + "</Brightness>", File.ReadAllText(SaveFile));
+
+                //Leaving with back saves as well
+                Harness.Enter(GState.Options, _game);
+                _game.Press(Keys.Down, 5);
+                _game.Press(Keys.Right);
+                _game.Press(Keys.Escape);
+                Assert.Equal(GState.MainMenu, GameManager.GameState);
+                Assert.Contains("<Brightness>" + brightness + "</Brightness>", File.ReadAllText(SaveFile));
 
                 SaveManager.Data.Brightness = brightness;
                 SaveManager.Save();

@@ -299,7 +299,10 @@ namespace Shmup_GL
 			if (InputManager.IsPressingBack(InputManager.P1PadId, true))
 			{
 				if (!wasEscPressed)
+				{
+					SaveManager.Save();
 					ChangeGameState(GameManager.GState.MainMenu);
+				}
 				escPressed = true;
 			}
 			
