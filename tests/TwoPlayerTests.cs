@@ -114,5 +114,36 @@ namespace Hawkwing.Tests
                 Assert.False(GamePad.GetState(PlayerIndex.One).IsConnected);
             });
         }
+
+        [Theory]
+        [InlineData(GameManager.GMode.Arcade, GState.GameArcade)]
+        [InlineData(GameManager.GMode.Story, GState.GameStory)]
+        public void FireWhilePlayerTwoDiesDoesNotCutTheDeathShort(GameManager.GMode _mode, GState _state)
+        {
+            Harness.Run(_game =>
+            {
+                GameManager.GameMode = _mode;
+                Harness.Enter(_state, _game);
+                GameManager.ReloadCurrentLevel(true);
+                //Player 1 on a pad, the keyboard joins as player 2
+                InputManager.P1PadId = 0;
+                _game.Press(Keys.Space);
+                Assert.Equal(-1, InputManager.P2PadId);
+                Player two = GameManager.Players[1];
+                int lives = two.Lives;
+                two.IsInvincible = false;
+                two.KilledBy(true);
+
+                _game.Press(Keys.Space);
+                bool dying = two.IsDying && !two.IsAlive;
+
+                GameManager.Level.StartNewLife(1, true);
+                two.HasMoved = false;
+                InputManager.P1PadId = -1;
+                InputManager.P2PadId = -2;
+                Assert.True(dying);
+                Assert.Equal(lives, two.Lives);
+            });
+        }
     }
 }

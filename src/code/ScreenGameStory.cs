@@ -114,7 +114,7 @@ namespace Shmup_GL
 					}
 				}
 				// P2 STARTS!
-				else if ( !wasStart2Pressed && start2Pressed )
+				else if ( !wasStart2Pressed && start2Pressed && !GameManager.Players[1].IsAlive && !GameManager.Players[1].IsDying )
 				{
 					GameManager.Level.StartNewLife(1, false);
 				}

@@ -64,7 +64,7 @@ namespace Shmup_GL
                         GameManager.Level.StartNewLife(0, false);
                     }
             }
-            else if (!wasStart2Pressed && start2Pressed)
+            else if (!wasStart2Pressed && start2Pressed && !GameManager.Players[1].IsAlive && !GameManager.Players[1].IsDying)
             {
                 GameManager.Level.StartNewLife(1, false);
             }
