@@ -43,7 +43,7 @@ namespace Shmup_GL
                 ScreenEndLevelArcade.StarInfo item = this.stars[i];
                 item.Position = item.Position + this.stars[i].Velocity * starSpeedModifier * elapsedGSeconds;
                 this.stars[i] = item;
-                if (this.stars[i].Position.X < (float)(-10) - RenderingManager.ScreenCenter.X || this.stars[i].Position.X > RenderingManager.ScreenSize.X)
+                if (this.stars[i].Position.X < (float)(-10) - RenderingManager.ScreenCenter.X || this.stars[i].Position.X > RenderingManager.ScreenSize.X || Math.Abs(this.stars[i].Position.Y) > RenderingManager.ScreenCenter.Y)
                 {
                     Vector2 homePos = new Vector2(((float)GameManager.Randomizer.NextDouble() * (-2f)), 0f);
                     homePos.Normalize();

@@ -92,7 +92,7 @@ namespace Shmup_GL
         {
             Life = defaultLife;
             Position = new Vector2(DefaultPosition.X + Offset.X + master.Offset.X, DefaultPosition.Y + Offset.Y + master.Offset.Y);
-            Angle = 0;
+            Angle = angleDefault;
             PathID = 0;
         }
 

@@ -62,15 +62,16 @@ namespace Shmup_GL
                         }
                     }
                 }
-                else
-                {
-                    holdButtonTimer = -holdButtonLimit * 2;
-                }
 
                 if (InputManager.IsPressingA(padid, true) || InputManager.IsPressingStart(padid, true))
                 {
                     start1Pressed = true;
                 }
+            }
+
+            if (!padPressed)
+            {
+                holdButtonTimer = -holdButtonLimit * 2;
             }
 
             if (!wasStart1Pressed && start1Pressed)

@@ -1770,7 +1770,7 @@ namespace Shmup_GL
 						var direction = Vector2.Subtract(nextPoint, _position);
 						var distance = direction.Length();
 						
-						if(distance > speed)
+						if(distance > speed - travelled)
 						{
 							direction.Normalize();
 							_velocity = Vector2.Multiply(direction, speed - travelled);

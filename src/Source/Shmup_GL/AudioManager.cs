@@ -420,7 +420,7 @@ namespace Shmup_GL {
             Play(_sound, false);
         }
         public void SetMusicVolume(float _volume) {
-            MediaPlayer.Volume = 0.1f * _volume;
+            MediaPlayer.Volume = 0.15f * _volume;
         }
         public void StopMusic() {
             MediaPlayer.Stop();

@@ -473,6 +473,11 @@ namespace Shmup_GL
                                                     }
                                                 }
                                             }
+                                            //A killed bullet hurts no further entity
+                                            if (!Bullets[i].IsAlive)
+                                            {
+                                                break;
+                                            }
                                         }
                                     }
                                 }
@@ -697,6 +702,10 @@ namespace Shmup_GL
                 else if (_mul == 2)
                 {
                     spriteMultiplicators[spriteMulID].PlayAnimation(animMul2x, true);
+                }
+                else
+                {
+                    return;
                 }
                 spriteMulPos[spriteMulID] = _pos;
                 spriteMulID = (spriteMulID + 1) % 32;
