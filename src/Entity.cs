@@ -898,10 +898,10 @@ namespace Shmup_GL
 							if(i >= 6)	
 								style = 16;
 							
-							var part3 = Parts [i];
+							var part = Parts [i];
 
 							int targetPlayer = GameManager.GetTargetPlayer(Position, false);
-							double absangle = Vector2.Normalize(Vector2.Subtract(GameManager.Players [targetPlayer].Position, part3.Position)).GetAngle();
+							double absangle = Vector2.Normalize(Vector2.Subtract(GameManager.Players [targetPlayer].Position, part.Position)).GetAngle();
 
 							if (absangle < MathHelper.TwoPi * (1 / 32f) * 1) {
 								Parts[i].FireAngle = 0;
