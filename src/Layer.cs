@@ -40,7 +40,7 @@ namespace Shmup_GL {
             int segFirst = (int)Math.Floor(scroll / segWidth);
             scroll = ((scroll / segWidth) - segFirst) * -segWidth;
 
-            for (int s = 0; scroll + s * segWidth < 320; s++) {
+            for (int s = 0; scroll + s * segWidth < RenderingManager.ScreenSize.X; s++) {
                 RenderingManager.SpriteBatch
                     .Draw(
                         RenderingManager.GameSheets[sheetID].Texture,
