@@ -131,8 +131,8 @@ namespace Shmup_GL
 		public int ConnectedPlayerID;
 		private float powTimer;
 
-		private int lifeState;
-		private int custom0;
+		private int sweepRandom;
+		private int multiBeamCycles;
 
 		/// <summary>For composed or multipart entities, the "subsprites" entities.</summary>
 		public EntityPart[] Parts;
@@ -1284,7 +1284,7 @@ namespace Shmup_GL
 				IsInvincible = false;
 
 				// Start firing the laser
-				if(AnimStat == AnimState.Boss2 || AnimStat == AnimState.Boss4 || custom0 > 2)
+				if(AnimStat == AnimState.Boss2 || AnimStat == AnimState.Boss4 || multiBeamCycles > 2)
 				{
 					// Time during trace charge
 					var traceMid = 1.91f;
@@ -1378,7 +1378,7 @@ namespace Shmup_GL
 						if(fireTimer1 >= toEnd)
 						{
 							fireTimer1 = 0;
-							custom0 = 0; // Reset boss state to normal
+							multiBeamCycles = 0; // Reset boss state to normal
 							AnimStat = AnimState.Boss1;
 							spriteEntity.PlayAnimation(SpriteSet.AnimIdle, true);
 							Parts[0].SpriteEntity.PlayAnimation(SpriteSet.AnimCustoms[0], true);
@@ -1408,7 +1408,7 @@ namespace Shmup_GL
 						if(fireTimer1 >= toEnd2)
 						{
 							fireTimer1 = 0;
-							custom0++;
+							multiBeamCycles++;
 
 							// Threshold
 							if(GameManager.Level.TimeLapsed.TotalSeconds%40 >= 30)
@@ -1446,7 +1446,7 @@ namespace Shmup_GL
 									// Fire a great in an evenly distibuted way unit cooldown of << MainFireRate >>
 									float absangle;
 
-									if(lifeState > 50)
+									if(sweepRandom > 50)
 									{
 										absangle = MathHelper.Lerp((5f / 32) * MathHelper.TwoPi, -(3f / 16) * MathHelper.TwoPi, (fireTimer1 - toEnd) / (toEnd1- toEnd));
 									}
@@ -1526,7 +1526,7 @@ namespace Shmup_GL
 							Parts[0].SpriteEntity.PlayAnimation(SpriteSet.AnimCustoms[11]);
 
 							// Randomizer
-							lifeState = (Life + GameManager.Level.TimeLapsed.Milliseconds)%100;
+							sweepRandom = (Life + GameManager.Level.TimeLapsed.Milliseconds)%100;
 						}
 					}
 
