@@ -169,7 +169,7 @@ namespace Shmup_GL
             AnimFire = null;
             AnimBorn = null;
             AnimDie = new SpriteAnimation("Dying", false, 45f / 1000.0f, new[] { "explosionB01", "explosionB02", "explosionB03", "explosionB04", "explosionB05", "explosionB06", "explosionB07", "explosionB08", "explosionB09" });
-            AnimCustoms = AnimCustoms = new SpriteAnimation[]
+            AnimCustoms = new SpriteAnimation[]
             {
                 new SpriteAnimation("Tentacle", true, 1.0f / 8, new string[] { "enemy11t0000", "enemy11t0001", "enemy11t0002", "enemy11t0003"})
             };
