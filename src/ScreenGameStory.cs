@@ -32,7 +32,7 @@ namespace Shmup_GL
 
 
 				// Mohaa for the speech bloops!
-				if ( (int)GameManager.SubMode >= 50 )
+				if ( GameManager.SubMode >= GameManager.SMode.LevelFadeIn )
 				{
 					speech = 0;
 					speechTimer = 0f;
@@ -147,7 +147,7 @@ namespace Shmup_GL
 		/* Draws the game graphics for the active game mode. */
 		public override void Draw(GameTime _gameTime)
 		{
-			if ( (int)GameManager.SubMode >= 50 )
+			if ( GameManager.SubMode >= GameManager.SMode.LevelFadeIn )
 			{
 				// PLAYERS DEBRIEFING
 				for ( int iPL = 0; iPL < GameManager.Players.Length; iPL++ )
@@ -185,7 +185,7 @@ namespace Shmup_GL
 						}
 						else
 						{
-							switch ( (int)GameManager.Players[iPL].POWWeapon )
+							switch ( GameManager.Players[iPL].POWWeapon )
 							{
 								case 0:
 									RenderingManager.GameSheets[0].DrawSprite
