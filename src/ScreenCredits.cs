@@ -341,7 +341,7 @@ namespace Shmup_GL
 
                     // Ship with custom behavior
                     if (s == 2)                                                                         // Time when ship is hidden from view!
-                        if (GameManager.StateTimer < 102.0f || (int)GameManager.SubMode < 61)
+                        if (GameManager.StateTimer < 102.0f || GameManager.SubMode < GameManager.SMode.EndLevelHard)
                             continue;
 
                     // Ship with custom behavior
