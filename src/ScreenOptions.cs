@@ -57,7 +57,7 @@ namespace Shmup_GL
 					Vector2 starOrigin = new Vector2((float) (GameManager.Randomizer.NextDouble() * 2 - 1),
 						(float) (GameManager.Randomizer.NextDouble() * 2 - 1));
 					starOrigin.Normalize();
-					starOrigin *= GameManager.Randomizer.Next(10, (int)(RenderingManager.ScreenSize.X / 8));
+					starOrigin *= GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
 					
 					stars[i] = new StarInfo(new Vector2(starOrigin.X, starOrigin.Y),
 					                        Vector2.Multiply(Vector2.Normalize(new Vector2(starOrigin.X, starOrigin.Y)),
@@ -87,7 +87,7 @@ namespace Shmup_GL
 					choice = (choice + 1) % 13;
 					ShmupGame.AudioManager.Play(Sounds.SoundMenuMove);
 				}
-				else if (holdButtonTimer >= ScreenOptions.holdButtonLimit)
+				else if (holdButtonTimer >= holdButtonLimit)
 				{
 					choice = (choice + 1) % 13;
 					holdButtonTimer = 0;
@@ -109,7 +109,7 @@ namespace Shmup_GL
 						choice = 12;
 					ShmupGame.AudioManager.Play(Sounds.SoundMenuMove);
 				}
-				else if (holdButtonTimer >= ScreenOptions.holdButtonLimit)
+				else if (holdButtonTimer >= holdButtonLimit)
 				{
 					choice = choice - 1;
 					if (choice < 0)
@@ -314,7 +314,7 @@ namespace Shmup_GL
 		public override void Draw(GameTime _gameTime)
 		{
 			RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank,
-			                                  (RenderingManager.RTScreen1 as Texture2D).Bounds,
+			                                  RenderingManager.RTScreen1.Bounds,
 			                                  RenderingManager.ColorBackBlack1);
 			
 			// Draw starfield background
@@ -706,7 +706,7 @@ namespace Shmup_GL
 				Vector2 star = new Vector2((float) (GameManager.Randomizer.NextDouble() * 2 - 1),
 				                           (float) (GameManager.Randomizer.NextDouble() * 2 - 1));
 				star.Normalize();
-				star *= GameManager.Randomizer.Next(10, (int)(RenderingManager.ScreenSize.X / 8));
+				star *= GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
 				
 				stars[i] = new StarInfo(new Vector2(star.X, star.Y),
 				                        Vector2.Multiply(Vector2.Normalize(new Vector2(star.X, star.Y)),
