@@ -48,7 +48,7 @@ namespace Shmup_GL
                 {
                     Vector2 randPos = new Vector2((float)(GameManager.Randomizer.NextDouble() * -2.0), 0);
                     randPos.Normalize();
-                    randPos *= GameManager.Randomizer.Next(10, (int)(RenderingManager.ScreenSize.X / 8));
+                    randPos *= GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
 
                     this.stars[i] = new StarInfo(new Vector2(randPos.X + RenderingManager.ScreenCenter.X, GameManager.Randomizer.Next(3, 176) - RenderingManager.ScreenCenter.Y), new Vector2(-GameManager.Randomizer.Next(this.minStarSpeed, this.maxStarSpeed), 0));
                 }
@@ -196,9 +196,9 @@ namespace Shmup_GL
 
             this.DrawText(yPos, _gameTime);
 
-            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (int)((int)_gameTime.TotalGameTime.TotalMilliseconds / 50) % 64, 161, 1), RenderingManager.ColorHud7 * 0.2f);
-            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (1 + (int)((int)_gameTime.TotalGameTime.TotalMilliseconds / 50)) % 64, 161, 1), RenderingManager.ColorHud7 * 0.3f);
-            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (2 + (int)((int)_gameTime.TotalGameTime.TotalMilliseconds / 50)) % 64, 161, 1), RenderingManager.ColorHud7 * 0.4f);
+            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (int)_gameTime.TotalGameTime.TotalMilliseconds / 50 % 64, 161, 1), RenderingManager.ColorHud7 * 0.2f);
+            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (1 + (int)_gameTime.TotalGameTime.TotalMilliseconds / 50) % 64, 161, 1), RenderingManager.ColorHud7 * 0.3f);
+            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 81, RenderingManager.ScreenCenter.Y - yPos - 33 + (2 + (int)_gameTime.TotalGameTime.TotalMilliseconds / 50) % 64, 161, 1), RenderingManager.ColorHud7 * 0.4f);
 
             if (speech == 0)
             {
@@ -510,7 +510,7 @@ namespace Shmup_GL
             {
                 Vector2 randPos = new Vector2((float)(GameManager.Randomizer.NextDouble() * 2.0 - 1.0), (float)(GameManager.Randomizer.NextDouble() * 2.0 - 1.0));
                 randPos.Normalize();
-                randPos *= GameManager.Randomizer.Next(10, (int)(RenderingManager.ScreenSize.X / 8));
+                randPos *= GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
                 this.stars[i] = new StarInfo(new Vector2(randPos.X, randPos.Y), (Vector2.Multiply(Vector2.Normalize(new Vector2(randPos.X, randPos.Y)), (float)GameManager.Randomizer.NextDouble() * (this.maxStarSpeed - this.minStarSpeed) + this.minStarSpeed)));
             }
         }
