@@ -112,14 +112,14 @@ namespace Shmup_GL
                 {
                     if (i == InputManager.P1PadId && p1ScorePos > -1 && !p1ready)
                     {
-                        if (InputManager.IsPressingLeft((int)i,false))
+                        if (InputManager.IsPressingLeft(i,false))
                         {
                             p1Char--;
                             if (p1Char < 0)
                                 p1Char = allowedChars.Length - 1;
                             ShmupGame.AudioManager.Play(Sounds.SoundMenuMove);
                         }
-                        else if (InputManager.IsPressingRight((int)i,false))
+                        else if (InputManager.IsPressingRight(i,false))
                         {
                             p1Char++;
                             p1Char %= allowedChars.Length;
@@ -129,14 +129,14 @@ namespace Shmup_GL
 
                     if (i == InputManager.P2PadId && p2ScorePos > -1 && !p2ready)
                     {
-                        if (InputManager.IsPressingLeft((int)i, false))
+                        if (InputManager.IsPressingLeft(i, false))
                         {
                             p2Char--;
                             if (p2Char < 0)
                                 p2Char = allowedChars.Length - 1;
                             ShmupGame.AudioManager.Play(Sounds.SoundMenuMove);
                         }
-                        else if (InputManager.IsPressingRight((int)i, false))
+                        else if (InputManager.IsPressingRight(i, false))
                         {
                             p2Char++;
                             p2Char %= allowedChars.Length;
