@@ -182,15 +182,15 @@ namespace Shmup_GL
 			// Chosen option
 			if(GameManager.StateTimer % 0.3f < 0.1f)
 			{
-				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + (int)choice * 8, 64, 8), RenderingManager.ColorHud4 * 0.7f);
+				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + choice * 8, 64, 8), RenderingManager.ColorHud4 * 0.7f);
 			}
 			else if(GameManager.StateTimer % 0.3f < 0.2f)
 			{
-				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + (int)choice * 8, 64, 8), RenderingManager.ColorHud5 * 0.7f);
+				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + choice * 8, 64, 8), RenderingManager.ColorHud5 * 0.7f);
 			}
 			else
 			{
-				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + (int)choice * 8, 64, 8), RenderingManager.ColorHud1 * 0.8f);
+				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(RenderingManager.ScreenCenter.X - 64 / 2, 82 + choice * 8, 64, 8), RenderingManager.ColorHud1 * 0.8f);
 			}
 
 
