@@ -19,7 +19,7 @@ namespace Shmup_GL
             }
         }
 
-        private ScreenEndLevelArcade.StarInfo[] stars;
+        private StarInfo[] stars;
 
         private int timeConverted;
 
@@ -38,17 +38,17 @@ namespace Shmup_GL
             float starSpeedModifier = 1f;
             this.maxStarSpeed = 80;
             this.minStarSpeed = 40;
-            for (int i = 0; i < (int)this.stars.Length; i++)
+            for (int i = 0; i < this.stars.Length; i++)
             {
-                ScreenEndLevelArcade.StarInfo item = this.stars[i];
+                StarInfo item = this.stars[i];
                 item.Position = item.Position + this.stars[i].Velocity * starSpeedModifier * elapsedGSeconds;
                 this.stars[i] = item;
                 if (this.stars[i].Position.X < (float)(-10) - RenderingManager.ScreenCenter.X || this.stars[i].Position.X > RenderingManager.ScreenSize.X || Math.Abs(this.stars[i].Position.Y) > RenderingManager.ScreenCenter.Y)
                 {
                     Vector2 homePos = new Vector2(((float)GameManager.Randomizer.NextDouble() * (-2f)), 0f);
                     homePos.Normalize();
-                    homePos = homePos * (float)GameManager.Randomizer.Next(10, (int)((int)RenderingManager.ScreenSize.X / 8));
-                    this.stars[i] = new ScreenEndLevelArcade.StarInfo(new Vector2(homePos.X + RenderingManager.ScreenCenter.X, (float)(GameManager.Randomizer.Next(3, 176) - RenderingManager.ScreenCenter.Y)), new Vector2((float)(-GameManager.Randomizer.Next(this.minStarSpeed, this.maxStarSpeed)), 0f));
+                    homePos = homePos * (float)GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
+                    this.stars[i] = new StarInfo(new Vector2(homePos.X + RenderingManager.ScreenCenter.X, (float)(GameManager.Randomizer.Next(3, 176) - RenderingManager.ScreenCenter.Y)), new Vector2((float)(-GameManager.Randomizer.Next(this.minStarSpeed, this.maxStarSpeed)), 0f));
                 }
             }
             if (!_gotFocus)
@@ -118,8 +118,8 @@ namespace Shmup_GL
 
         public override void Draw(GameTime _gameTime)
         {
-            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, ((Texture2D)RenderingManager.RTScreen1).Bounds, RenderingManager.ColorBackBlack1);
-            for (int i = 0; i < (int)this.stars.Length; i++)
+            RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, RenderingManager.RTScreen1.Bounds, RenderingManager.ColorBackBlack1);
+            for (int i = 0; i < this.stars.Length; i++)
             {
                 float starAlphaMod = 1f;
                 starAlphaMod = this.stars[i].Velocity.Length();
@@ -247,13 +247,13 @@ namespace Shmup_GL
 
         private void PopulateSkyfield()
         {
-            this.stars = new ScreenEndLevelArcade.StarInfo[128];
-            for (int i = 0; i < (int)this.stars.Length; i++)
+            this.stars = new StarInfo[128];
+            for (int i = 0; i < this.stars.Length; i++)
             {
                 Vector2 homePos = new Vector2((float)(GameManager.Randomizer.NextDouble() * 2 - 1), (float)(GameManager.Randomizer.NextDouble() * 2 - 1));
                 homePos.Normalize();
-                homePos = homePos * (float)GameManager.Randomizer.Next(10, (int)((int)RenderingManager.ScreenSize.X / 8));
-                this.stars[i] = new ScreenEndLevelArcade.StarInfo(new Vector2(homePos.X, homePos.Y), Vector2.Multiply(Vector2.Normalize(new Vector2(homePos.X, homePos.Y)), (float)(GameManager.Randomizer.NextDouble() * (double)(this.maxStarSpeed - this.minStarSpeed) + (double)this.minStarSpeed)));
+                homePos = homePos * (float)GameManager.Randomizer.Next(10, RenderingManager.ScreenSize.X / 8);
+                this.stars[i] = new StarInfo(new Vector2(homePos.X, homePos.Y), Vector2.Multiply(Vector2.Normalize(new Vector2(homePos.X, homePos.Y)), (float)(GameManager.Randomizer.NextDouble() * (double)(this.maxStarSpeed - this.minStarSpeed) + (double)this.minStarSpeed)));
             }
         }
     }
