@@ -29,12 +29,12 @@ namespace Shmup_GL
 		public override void Update(GameTime _gameTime, bool _gotFocus)
 		{
 			float timeElapsed = (float)_gameTime.ElapsedGameTime.TotalSeconds;
-			float num = 1f;
+			float speedMultiplier = 1f;
 			this.maxStarSpeed = 80;
 			this.minStarSpeed = 40;
 			for (int i = 0; i < this.stars.Length; i++)
 			{
-				this.stars[i].Position += this.stars[i].Velocity * num * timeElapsed;
+				this.stars[i].Position += this.stars[i].Velocity * speedMultiplier * timeElapsed;
 				if (this.stars[i].Position.X < (float)(-10 - RenderingManager.ScreenCenter.X) || this.stars[i].Position.X > (float)RenderingManager.ScreenSize.X)
 				{
 					Vector2 vector = new Vector2((float)(GameManager.Randomizer.NextDouble() * -2.0), 0f);
@@ -109,13 +109,13 @@ namespace Shmup_GL
 		}
 		public override void Draw(GameTime _gameTime)
 		{
-			RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, ((Microsoft.Xna.Framework.Graphics.Texture2D)RenderingManager.RTScreen1).Bounds, RenderingManager.ColorBackBlack1);
+			RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, RenderingManager.RTScreen1.Bounds, RenderingManager.ColorBackBlack1);
 			for (int i = 0; i < this.stars.Length; i++)
 			{
-				float num = 1f;
-				num = this.stars[i].Velocity.Length();
-				num = ((Math.Abs(this.stars[i].Velocity.X) - 25f) / 80f);
-				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Vector2(2f * this.stars[i].Position.X + (float)RenderingManager.ScreenCenter.X, this.stars[i].Position.Y + (float)RenderingManager.ScreenCenter.Y), null, RenderingManager.ColorHud1 * num);
+				float starAlpha = 1f;
+				starAlpha = this.stars[i].Velocity.Length();
+				starAlpha = ((Math.Abs(this.stars[i].Velocity.X) - 25f) / 80f);
+				RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Vector2(2f * this.stars[i].Position.X + (float)RenderingManager.ScreenCenter.X, this.stars[i].Position.Y + (float)RenderingManager.ScreenCenter.Y), null, RenderingManager.ColorHud1 * starAlpha);
 			}
 			RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(0, 0, 320, 30), RenderingManager.ColorBackBlack2);
 			RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, new Rectangle(0, 150, 320, 30), RenderingManager.ColorBackBlack2);
