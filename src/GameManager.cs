@@ -50,7 +50,7 @@ namespace Shmup_GL
         #region Public Fields
 
         public static GState GameState = GState.RomCheck;
-        public static GameManager.GState LastGameState;
+        public static GState LastGameState;
 
         public static GMode GameMode = GMode.Story;
         public static SMode SubMode = SMode.None;
@@ -515,7 +515,7 @@ namespace Shmup_GL
                                 }
                                 else
                                 {
-                                    Bullets[i].SpriteBullet.Draw(_gameTime, new Vector2(Bullets[i].Position.X - Level.CamScrollPosition,Bullets[i].Position.Y), new Vector2(MathHelper.Clamp(0.135f*(float)Bullets[i].Velocity.Length(), 0.15f, 2.5f),1f), (float)Bullets[i].Velocity.GetAngle(), SpriteEffects.None, Color.Lerp(Color.LightCyan, Color.Turquoise,0.5f + 0.5f * (float)Math.Sin(6 * Level.TimeLapsed.TotalSeconds + Bullets[i].LifeTime * 20)), GameState == GState.Pause);
+                                    Bullets[i].SpriteBullet.Draw(_gameTime, new Vector2(Bullets[i].Position.X - Level.CamScrollPosition,Bullets[i].Position.Y), new Vector2(MathHelper.Clamp(0.135f*Bullets[i].Velocity.Length(), 0.15f, 2.5f),1f), (float)Bullets[i].Velocity.GetAngle(), SpriteEffects.None, Color.Lerp(Color.LightCyan, Color.Turquoise,0.5f + 0.5f * (float)Math.Sin(6 * Level.TimeLapsed.TotalSeconds + Bullets[i].LifeTime * 20)), GameState == GState.Pause);
                                 }
                             }
                             else
@@ -556,7 +556,7 @@ namespace Shmup_GL
             {
                 float _outInPower = flashTimer / flashTotal;
 
-                RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, ((RenderTarget2D)RenderingManager.RTScreen1).Bounds, flashColor * _outInPower);
+                RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, RenderingManager.RTScreen1.Bounds, flashColor * _outInPower);
             }
 
             if (warningTimer>0)
@@ -781,7 +781,7 @@ namespace Shmup_GL
                     alpha = (float)Math.Pow(1.0f - _steps, 2);
                 }
 
-                RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, ((RenderTarget2D)RenderingManager.RTScreen1).Bounds, fadeColor * alpha);
+                RenderingManager.SpriteBatch.Draw(RenderingManager.TextureBlank, RenderingManager.RTScreen1.Bounds, fadeColor * alpha);
             }
         }
 
