@@ -1554,15 +1554,15 @@ namespace Shmup_GL
                             if (GameManager.Level.GetCamStrictBounds().Intersects(
                                 GameManager.Level.Entities[i].BoundingRectangle))
                             {
-                                int multi =
+                                int points =
                                     GameManager.Level.Entities[i].Hurt(8 * 100);
 
-                                if (multi != 0)
+                                if (points != 0)
                                 {
                                     GameManager.FireMultiplicator(8,
                                         Vector2.Add(GameManager.Level.Entities[i].Position,
                                             new Vector2(0, -8)));
-                                    this.Score += 8 * multi;
+                                    this.Score += 8 * points;
                                 }
 
                                 // Entities parts.
@@ -1573,15 +1573,15 @@ namespace Shmup_GL
                                         if (GameManager.Level.Entities[i].Parts[j].Collidable &&
                                             GameManager.Level.Entities[i].Parts[j].Life > 0)
                                         {
-                                            multi =
+                                            points =
                                                 GameManager.Level.Entities[i].Parts[j].Hurt(8 * 10);
-                                            if (multi != 0)
+                                            if (points != 0)
                                             {
                                                 GameManager.FireMultiplicator(8,
                                                     Vector2.Add(
                                                         GameManager.Level.Entities[i].Parts[j].Position,
                                                         new Vector2(0, -8)));
-                                                this.Score += 8 * multi;
+                                                this.Score += 8 * points;
                                             }
                                         }
                                     }
