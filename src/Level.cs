@@ -687,8 +687,6 @@ namespace Shmup_GL
 		{
 			float elapsedSec = (float)_gameTime.ElapsedGameTime.TotalSeconds;
 			
-			float viewMargin   = RenderingManager.ScreenSize.X * Level.ViewMargin;
-			
 			int scrollSpeed = 0;
 			
 			camIncrementor += elapsedSec;

@@ -18,8 +18,6 @@ namespace Shmup_GL
         {
             if (!_gotFocus) { return; }
 
-            double elt = _gameTime.ElapsedGameTime.TotalSeconds;
-
             // Keep the demo at 30 seconds.
             if (GameManager.StateTimer >= 29)
             {

@@ -19,8 +19,6 @@ namespace Shmup_GL
         {
             if (!_gotFocus) { return; }
 
-            double elt = _gameTime.ElapsedGameTime.TotalSeconds;
-
             // Pausing.
             start1Pressed = false;
             start2Pressed = false;

@@ -28,8 +28,6 @@ namespace Shmup_GL
             {
                 return;
             }
-            float d = (float)_gameTime.ElapsedGameTime.TotalSeconds;
-
             if (GameManager.StateTimer <= 8.5f)
             {
                 if (!this.music && GameManager.StateTimer >= 6.9f)
