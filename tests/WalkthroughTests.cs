@@ -10,8 +10,8 @@ using GState = Shmup_GL.GameManager.GState;
 
 namespace Hawkwing.Tests
 {
-    /// <summary>One test a job of GAPS.md, played with the keyboard; long waits skip the clock</summary>
-    public class JobTests
+    /// <summary>Each part of the game played through with the keyboard, as a player does; long waits skip the clock</summary>
+    public class WalkthroughTests
     {
         private static readonly string SaveFile = Path.Combine(Harness.SaveFolder, "Hawkwing", "Savegame.gre");
 
@@ -27,7 +27,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job01_WindowShowsTheSmallTargetScaledUp()
+        public void WindowShowsTheSmallTargetScaledUp()
         {
             Harness.Run(_game =>
             {
@@ -62,7 +62,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job02_BootGoesFromRomCheckThroughLanguageAndIntroToTheTitle()
+        public void BootGoesFromRomCheckThroughLanguageAndIntroToTheTitle()
         {
             Harness.Run(_game =>
             {
@@ -81,7 +81,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job03_TitleCyclesIntroDemoIntroCreditsEveryThirtyOneSeconds()
+        public void TitleCyclesIntroDemoIntroCreditsEveryThirtyOneSeconds()
         {
             Harness.Run(_game =>
             {
@@ -102,7 +102,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job04_MainMenuOpensTheChosenRowAndBackReturnsToTheTitle()
+        public void MainMenuOpensTheChosenRowAndBackReturnsToTheTitle()
         {
             Harness.Run(_game =>
             {
@@ -122,7 +122,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job05_ArcadeGoesThroughHowToPlayAndPlayerSelectIntoTheGame()
+        public void ArcadeGoesThroughHowToPlayAndPlayerSelectIntoTheGame()
         {
             Harness.Run(_game =>
             {
@@ -144,7 +144,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job06_ShipFliesInThenMovesFiresBombsAndDodges()
+        public void ShipFliesInThenMovesFiresBombsAndDodges()
         {
             Harness.Run(_game =>
             {
@@ -167,7 +167,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job07_LevelEndTalliesThenRecordsInitialsThenCreditsThenRanking()
+        public void LevelEndTalliesThenRecordsInitialsThenCreditsThenRanking()
         {
             Harness.Run(_game =>
             {
@@ -200,7 +200,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job08_StoryBriefsThenTheShipChoosesHardThenDebriefsToCredits()
+        public void StoryBriefsThenTheShipChoosesHardThenDebriefsToCredits()
         {
             Harness.Run(_game =>
             {
@@ -236,7 +236,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job09_EscapePausesThenResumeRestartAndQuitWork()
+        public void EscapePausesThenResumeRestartAndQuitWork()
         {
             Harness.Run(_game =>
             {
@@ -266,7 +266,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job10_LastLifeLostGivesGameOverAndRetryRestartsTheLevel()
+        public void LastLifeLostGivesGameOverAndRetryRestartsTheLevel()
         {
             Harness.Run(_game =>
             {
@@ -289,7 +289,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job11_ScoresRowShowsTheRankingAndFireReturnsToTheMenu()
+        public void ScoresRowShowsTheRankingAndFireReturnsToTheMenu()
         {
             Harness.Run(_game =>
             {
@@ -304,7 +304,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job12_OptionsRowsChangeTheirSettingAndBackSaves()
+        public void OptionsRowsChangeTheirSettingAndBackSaves()
         {
             Harness.Run(_game =>
             {
@@ -345,7 +345,7 @@ namespace Hawkwing.Tests
         }
 
         [Fact]
-        public void Job13_CreditsScrollThenReturnToTheTitle()
+        public void CreditsScrollThenReturnToTheTitle()
         {
             Harness.Run(_game =>
             {
